@@ -48,7 +48,11 @@ namespace SolleVex
                 GC.KeepAlive(m);
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                Application.Run(new FrmAbout());
+                // A missing vendor file closes and disposes the form in its constructor, and then
+                // the program simply ends.
+                FrmAbout form = new FrmAbout();
+                if (!form.IsDisposed)
+                    Application.Run(form);
             }
         }
 

@@ -474,6 +474,11 @@ namespace SolleVex
                         Oldstatus = status;
                     }
                 }
+                else
+                {
+                    // A null reader name reports a change of the reader list.
+                    UpdateReaderList();
+                }
             }
         }
 

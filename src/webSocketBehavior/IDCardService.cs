@@ -299,7 +299,7 @@ namespace webSocketBehavior
                             return;
                         }
                     }
-                    SendResponse_ReadCard(message, szIDNumber, szData, bytesPhoto, szDataStext, _RetCode);
+                    SendResponse_ReadCard(message, szIDNumber, szData, bytesPhoto, szDataStext, connectReturn);
                     Application.DoEvents();
 
                     SolleVex.global.sendSuccess = true;
@@ -310,7 +310,7 @@ namespace webSocketBehavior
             {
                 _myTimer.StopTimer();
                 OnCardLoadProgress(_Progress, -1);
-                SendResponse_ReadCard(message, szIDNumber, szData, bytesPhoto, szDataStext, _RetCode);
+                SendResponse_ReadCard(message, szIDNumber, szData, bytesPhoto, szDataStext, connectReturn);
             }
         }
         /// <summary>
