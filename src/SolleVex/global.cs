@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Drawing.Imaging;
 using SpringCard.PCSC;
 using SoldeTo;
-using TIMC;
 
 namespace SolleVex
 {
