@@ -67,7 +67,7 @@ namespace SoldeTo
                 string[] array = new string[5];
                 using (StreamReader sr = File.OpenText(fileName))
                 {
-                    while ((array[i] = sr.ReadLine()) != null)
+                    while (i < array.Length && (array[i] = sr.ReadLine()) != null)
                     {
                         i++;
                     }

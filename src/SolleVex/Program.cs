@@ -43,9 +43,6 @@ namespace SolleVex
                     MessageBox.Show(Application.ProductName + " is running." + "Can not open again !", Application.ProductName + " - Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                // Keeps the mutex reachable until Application.Run returns; otherwise garbage
-                // collection could release it early and allow a second copy.
-                GC.KeepAlive(m);
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 // A missing vendor file closes and disposes the form in its constructor, and then
@@ -53,6 +50,9 @@ namespace SolleVex
                 FrmAbout form = new FrmAbout();
                 if (!form.IsDisposed)
                     Application.Run(form);
+                // Keeps the mutex reachable until Application.Run returns; otherwise garbage
+                // collection could release it early and allow a second copy.
+                GC.KeepAlive(m);
             }
         }
 

@@ -70,7 +70,7 @@ namespace SolleVex
                         s = s.Substring(0, s.LastIndexOf(" Contactless"));
                     else if (s.Contains(" Contact"))
                         s = s.Substring(0, s.LastIndexOf(" Contact"));
-                    else if (s.Contains("SAM"))
+                    else if (s.Contains(" SAM"))
                         s = s.Substring(0, s.LastIndexOf(" SAM"));
                 }
 
@@ -850,11 +850,15 @@ namespace SolleVex
                 }
                 else
                 {
-                    // When the connect fails, the timer stops, progress is reported as -1, and an
-                    // empty response carries the connect status code.
+                    // When the connect fails, the timer stops and, as above only when a page is
+                    // online, progress is reported as -1 and an empty response carries the connect
+                    // status code.
                     _myTimer.StopTimer();
-                    _serviceIDCard.OnCardLoadProgress(_serviceIDCard._Progress, -1);
-                    _serviceIDCard.SendResponse_ReadCard("AutoReadDataE", text, xml, wlt, newStext, status);
+                    if (@global.WebpageOnline == true)
+                    {
+                        _serviceIDCard.OnCardLoadProgress(_serviceIDCard._Progress, -1);
+                        _serviceIDCard.SendResponse_ReadCard("AutoReadDataE", text, xml, wlt, newStext, status);
+                    }
                 }
             }
         }

@@ -13,6 +13,8 @@ namespace WaitWnd
         #region [loading form]
         private FrmLoading loadingForm = null;
         private Thread loadthread = null;
+        // Set when the loader thread has loaded the form, which then has a window handle.
+        private AutoResetEvent loaded = new AutoResetEvent(false);
 
         public void Show()
         {
@@ -34,6 +36,9 @@ namespace WaitWnd
         public void Close()
         {
             global.formSetting.Enabled = true;
+            // Waits for a form that Show started, so that a Close right after Show still closes it.
+            if (loadthread != null)
+                loaded.WaitOne();
             if (loadingForm != null)
             {
                 // The form belongs to the loader thread, so closing is queued to that thread with
@@ -47,6 +52,7 @@ namespace WaitWnd
         private void LoadingProcessEx()
         {
             loadingForm = new FrmLoading();
+            loadingForm.Load += (sender, e) => loaded.Set();
             loadingForm.ShowDialog();
         }
 
@@ -54,6 +60,7 @@ namespace WaitWnd
         {
             Form f = parent as Form;
             loadingForm = new FrmLoading(f);
+            loadingForm.Load += (sender, e) => loaded.Set();
             loadingForm.ShowDialog();
         }
         #endregion

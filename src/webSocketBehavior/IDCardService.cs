@@ -270,16 +270,18 @@ namespace webSocketBehavior
                     if (BitOption == 1 || BitOption == 3 || BitOption == 5 || BitOption == 7 || BitOption == 9 || BitOption == 11 || BitOption == 13 || BitOption == 15)//取身分證號
                     {
                         szIDNumber = ReadNIDNumber(message);
-                        if (RDNIDLib.RDDll.ErrorCode != 0)
+                        if (RDNIDLib.RDDll.ErrorCode != 0 || szIDNumber == "")
                         {
+                            RDNIDLib.RDDll.disconnectCard();
                             return;
                         }
                     }
                     if (BitOption == 2 || BitOption == 3 || BitOption == 6 || BitOption == 7 || BitOption == 10 || BitOption == 11 || BitOption == 14 || BitOption == 15)//取基本資料
                     {
                         szData = ReadNIDText(message);
-                        if (RDNIDLib.RDDll.ErrorCode != 0)
+                        if (RDNIDLib.RDDll.ErrorCode != 0 || szData == "")
                         {
+                            RDNIDLib.RDDll.disconnectCard();
                             return;
                         }
                     }
@@ -288,14 +290,16 @@ namespace webSocketBehavior
                         bytesPhoto = ReadNIDPhoto(message);
                         if (RDNIDLib.RDDll.ErrorCode !=0)
                         {
+                            RDNIDLib.RDDll.disconnectCard();
                             return;
                         }
                     }
                     if (BitOption == 8 || BitOption == 9 || BitOption == 10 || BitOption == 11 || BitOption == 12 || BitOption == 13 || BitOption == 14 || BitOption == 15)//取新版安全機制+郵遞區號
                     {
                         szDataStext = ReadSText(message);
-                        if (RDNIDLib.RDDll.ErrorCode != 0)
+                        if (RDNIDLib.RDDll.ErrorCode != 0 || szDataStext == "")
                         {
+                            RDNIDLib.RDDll.disconnectCard();
                             return;
                         }
                     }

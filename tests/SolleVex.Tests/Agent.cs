@@ -127,6 +127,22 @@ namespace SolleVex.Tests
             return Find("AgentStatusE");
         }
 
+        /// <summary>
+        /// Another page that connects and leaves again, while this one stays.
+        /// </summary>
+        public void AnotherPageComesAndGoes()
+        {
+            WebSocket other = new WebSocket("ws://127.0.0.1:" + Port + "/TDKWAgent");
+            other.Log.Output = (data, file) => { };
+            bool greeted = false;
+            other.OnMessage += (sender, e) => greeted = true;
+            other.Connect();
+            Assert.True(Within(15, () => greeted));
+            other.Close();
+            // The agent's side of the close runs after the close handshake.
+            Thread.Sleep(1000);
+        }
+
         public void Clear()
         {
             JObject dropped;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -64,6 +65,11 @@ namespace SolleVex.Tests
             agent.Send(new { Command = "ReadIDCard", IDNumberRead = options, IDTextRead = options, IDPhotoRead = options, IDSTextRead = options });
         }
 
+        private void SetAutoRead()
+        {
+            agent.Send(new { Command = "SetAutoReadOptions", AutoRead = true, IDNumberRead = true, IDTextRead = true, IDPhotoRead = true, IDSTextRead = true });
+        }
+
         private static void AssertCard(JObject data)
         {
             Assert.Equal(WebPage.Card[0], (string)data["IDNumber"]);
@@ -113,7 +119,7 @@ namespace SolleVex.Tests
             Select("Reader B");
             ReadIDCard(true);
             agent.Find("ReadIDCardR");
-            agent.Send(new { Command = "SetAutoReadOptions", AutoRead = true, IDNumberRead = true, IDTextRead = true, IDPhotoRead = true, IDSTextRead = true });
+            SetAutoRead();
             Assert.Equal(0, (int)agent.Find("SetAutoReadOptionsR")["ReturnCode"]);
 
             File.WriteAllLines(page.Reader("Reader B", "card.txt"), WebPage.Card);
@@ -121,6 +127,27 @@ namespace SolleVex.Tests
             AssertCard(agent.Find("AutoReadDataE"));
 
             agent.Clear();
+            File.Delete(page.Reader("Reader B", "card.txt"));
+            agent.Find("CardStatusChangeE", m => (string)m["ReaderName"] == "Reader B" && (int)m["CardStatus"] == -16);
+        }
+
+        [Fact]
+        public void AutoReadGoesOnAfterACardPulledOutBeforeItIsReadWhileNoPageIsOnline()
+        {
+            // The page that leaves takes the agent offline, and the page that stays turns auto-read on.
+            agent.AnotherPageComesAndGoes();
+            SetAutoRead();
+            agent.Find("SetAutoReadOptionsR");
+            // Out again before the auto-read connects to it, 2 s after it was seen.
+            File.WriteAllLines(page.Reader("Reader B", "card.txt"), WebPage.Card);
+            Thread.Sleep(700);
+            File.Delete(page.Reader("Reader B", "card.txt"));
+            Thread.Sleep(3000);
+
+            agent.Connect();
+            SetAutoRead();
+            File.WriteAllLines(page.Reader("Reader B", "card.txt"), WebPage.Card);
+            AssertCard(agent.Find("AutoReadDataE"));
             File.Delete(page.Reader("Reader B", "card.txt"));
             agent.Find("CardStatusChangeE", m => (string)m["ReaderName"] == "Reader B" && (int)m["CardStatus"] == -16);
         }
