@@ -13,10 +13,15 @@ namespace SpringCard.PCSC
         public const uint SCOPE_USER = 0;
         public const uint SCOPE_SYSTEM = 2;
 
-        internal const uint STATE_IGNORE = 0x0001;
-        internal const uint STATE_UNAVAILABLE = 0x0008;
-        internal const uint STATE_EMPTY = 0x0010;
-        internal const uint STATE_PRESENT = 0x0020;
+        public const uint STATE_IGNORE = 0x0001;
+        public const uint STATE_UNKNOWN = 0x0004;
+        public const uint STATE_UNAVAILABLE = 0x0008;
+        public const uint STATE_EMPTY = 0x0010;
+        public const uint STATE_PRESENT = 0x0020;
+        public const uint STATE_EXCLUSIVE = 0x0080;
+        public const uint STATE_INUSE = 0x0100;
+        public const uint STATE_MUTE = 0x0200;
+        public const uint STATE_UNPOWERED = 0x0400;
 
         // The PC/SC reader state bits, lowest first.
         private static readonly string[] StateNames = { "IGNORE", "CHANGED", "UNKNOWN", "UNAVAILABLE", "EMPTY", "PRESENT", "ATRMATCH", "EXCLUSIVE", "INUSE", "MUTE", "UNPOWERED" };

@@ -537,11 +537,11 @@ namespace SolleVex
                 // These are the standard PC/SC SCARD_STATE bits. PRESENT is tested first, so it
                 // wins over the others. Within PRESENT the order is in use, then mute, then
                 // unpowered.
-                if ((ReaderState & 0x0020) != 0) // present
+                if ((ReaderState & SCARD.STATE_PRESENT) != 0)
                 {
-                    if ((ReaderState & 0x0100) != 0) // in use
+                    if ((ReaderState & SCARD.STATE_INUSE) != 0)
                     {
-                        if ((ReaderState & 0x0080) != 0) // exclusive
+                        if ((ReaderState & SCARD.STATE_EXCLUSIVE) != 0)
                         {
                             s = "In use (exclusive)";
                             image = StatusImageExclusive;
@@ -552,7 +552,7 @@ namespace SolleVex
                             image = StatusImageInUse;
                         }
                     }
-                    else if ((ReaderState & 0x0200) != 0) // mute
+                    else if ((ReaderState & SCARD.STATE_MUTE) != 0)
                     {
                         s = "Mute";
                         image = StatusImageMute;
@@ -571,7 +571,7 @@ namespace SolleVex
                             PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nError";
                         }
                     }
-                    else if ((ReaderState & 0x0400) != 0) // unpowered
+                    else if ((ReaderState & SCARD.STATE_UNPOWERED) != 0)
                     {
                         s = "Present, not powered";
                         image = StatusImagePresent;
@@ -653,23 +653,23 @@ namespace SolleVex
                         }
                     }
                 }
-                else if ((ReaderState & 0x0008) != 0) // unavailable
+                else if ((ReaderState & SCARD.STATE_UNAVAILABLE) != 0)
                 {
-                    // The 0x0008 bit is shown as reserved/direct with the unavailable image.
+                    // The unavailable bit is shown as reserved/direct with the unavailable image.
                     s = "Reserved (direct)";
                     image = StatusImageUnavailable;
                 }
-                else if ((ReaderState & 0x0001) != 0) // ignore
+                else if ((ReaderState & SCARD.STATE_IGNORE) != 0)
                 {
                     s = "Error (ignore)";
                     image = StatusImageError;
                 }
-                else if ((ReaderState & 0x0004) != 0) // unknown
+                else if ((ReaderState & SCARD.STATE_UNKNOWN) != 0)
                 {
                     s = "Error (status unknown)";
                     image = StatusImageUnknown;
                 }
-                else if ((ReaderState & 0x0010) != 0) // empty
+                else if ((ReaderState & SCARD.STATE_EMPTY) != 0)
                 {
                     s = "Absent";
                     lbCardStatus.ForeColor = Color.Red;
