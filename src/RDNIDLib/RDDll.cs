@@ -255,14 +255,12 @@ namespace RDNIDLib
             {
                 disconnectCard();
             }
-            string result = "";
             byte[] data = new byte[16];
-            int ds = RDNIDWRAPPER.RDNID.getRidDD(mCard, data);
-            ErrorCode = ds;
+            int result = RDNIDWRAPPER.RDNID.getRidDD(mCard, data);
+            ErrorCode = result;
             // 16 bytes become 32 uppercase hex characters without dashes, e.g. {0x0A,0xFF,...}
             // starts "0AFF".
-            result = BitConverter.ToString(data).Replace("-", string.Empty);
-            return result;
+            return BitConverter.ToString(data).Replace("-", string.Empty);
         }
         public static string getSoftwareInfoZD()
         {
@@ -278,10 +276,8 @@ namespace RDNIDLib
         /// </summary>
         public static string GetSTextZD()
         {
-            byte[] reqdata = new byte[1024];
+            byte[] reqdata = String2Byte("STextD");
             byte[] data = new byte[1024];
-            string str = "STextD";
-            reqdata = String2Byte(str);
             int result = RDNIDWRAPPER.RDNID.getSTextZD(mCard, reqdata, data);
             ErrorCode = result;
             string msg = "";

@@ -226,30 +226,29 @@ namespace SolleVex
                 lbPort.Text = @global.glport.ToString();
 
                 //單機版-啟用開機啟動
-                object newstartpath = Utility.registry.GetValue(Utility.GetProductname());
                 // The Run value holds the quoted executable path. The quotes keep paths with
                 // spaces intact when Windows starts the program.
-                string oldstartpath = (string)newstartpath;
+                string oldstartpath = (string)Utility.registry.GetValue(Utility.GetProductname());
                 string StartPath = "\"" + Application.ExecutablePath + "\"";
                 // 1 writes the value when it is absent or points to another path. 0 removes it.
                 // Any other value leaves the registry untouched.
                 if (@global.glAutoRunApp == 1)
                 {
-                    if (newstartpath == null)
+                    if (oldstartpath == null)
                     {
-                        Utility.registry.SetValue(Utility.GetProductname(), "\"" + Application.ExecutablePath.ToString() + "\"");
+                        Utility.registry.SetValue(Utility.GetProductname(), StartPath);
                     }
                     else
                     {
                         if (oldstartpath != StartPath)
                         {
-                            Utility.registry.SetValue(Utility.GetProductname(), "\"" + Application.ExecutablePath.ToString() + "\"");
+                            Utility.registry.SetValue(Utility.GetProductname(), StartPath);
                         }
                     }
                 }
                 else if (@global.glAutoRunApp == 0)
                 {
-                    if (newstartpath != null)
+                    if (oldstartpath != null)
                     {
                         Utility.registry.DeleteValue(Utility.GetProductname());
                     }
@@ -290,7 +289,7 @@ namespace SolleVex
                 // therefore always point to the session that connected most recently.
                 _ws.AddWebSocketService<IDCardService>(@global.glpath, obj =>
                 {
-                    _serviceIDCard = obj as IDCardService;
+                    _serviceIDCard = obj;
                     @global.gl_serviceIDCard = obj;
                     SocketBehavior.Utils.IDCardSer = obj;
                 });
@@ -367,7 +366,7 @@ namespace SolleVex
         {
             // A user close only hides the form. Any other close reason goes ahead and reaches
             // FormClosed.
-            if (e.CloseReason.ToString() == "UserClosing")
+            if (e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
                 this.Hide();
@@ -820,18 +819,11 @@ namespace SolleVex
             {
                 stateCount = 2;
 
-                string text = "";
-                string xml = "";
-                Image photo = null;
-                byte[] wlt = null;
-                string newStext = "";
-
                 // This blocks the UI thread for 2 s, because it runs from UpdateReaderState on the
                 // main thread. The reader monitor is stopped during this time.
                 Thread.Sleep(2000);
 
-                String sReaderName = ReaderName;
-                IntPtr hReader = selectReader(sReaderName);
+                selectReader(ReaderName);
 
                 int status = connectCard();
 
@@ -845,7 +837,6 @@ namespace SolleVex
                         @global.sendSuccess = true;
 
                         Console.WriteLine("sendSuccess: " + @global.sendSuccess);
-                        wlt = null;
                     }
                 }
                 else
@@ -857,7 +848,7 @@ namespace SolleVex
                     if (@global.WebpageOnline == true)
                     {
                         _serviceIDCard.OnCardLoadProgress(_serviceIDCard._Progress, -1);
-                        _serviceIDCard.SendResponse_ReadCard("AutoReadDataE", text, xml, wlt, newStext, status);
+                        _serviceIDCard.SendResponse_ReadCard("AutoReadDataE", "", "", null, "", status);
                     }
                 }
             }

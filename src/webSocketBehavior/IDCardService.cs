@@ -141,14 +141,13 @@ namespace webSocketBehavior
             //====================================================
             if ((string)jObject["Command"] == "SelectReader")
             {
-                IntPtr RetCode = RDNIDLib.RDDll.selectReader((string)jObject["ReaderName"]);
-                int connectReturn = (int)RetCode;
+                int selectReturn = (int)RDNIDLib.RDDll.selectReader((string)jObject["ReaderName"]);
                 SolleVex.global.AutoReadername= (string)jObject["ReaderName"];
                 var SelectReaderR = new
                 {
                     Response = "SelectReaderR",
                     ReaderName = SolleVex.global.AutoReadername,
-                    ReturnCode = connectReturn
+                    ReturnCode = selectReturn
 
                 };
                 string jsonData = JsonConvert.SerializeObject(SelectReaderR);
@@ -255,9 +254,6 @@ namespace webSocketBehavior
 
             if (connectReturn == 0)
             {
-                szIDNumber = "";
-                szData = "";
-                bytesPhoto = null;
                 if (BitOption == 0)
                 {
                     AgentStatus(-1002);
@@ -324,8 +320,7 @@ namespace webSocketBehavior
         /// <returns>身分證號</returns>
         private string ReadNIDNumber(string message)
         {
-            string szIDNumber = "";
-            szIDNumber = RDNIDLib.RDDll.getNIDNumber();
+            string szIDNumber = RDNIDLib.RDDll.getNIDNumber();
             if (RDNIDLib.RDDll.ErrorCode != 0)
             {
                 _myTimer.StopTimer();
@@ -353,9 +348,7 @@ namespace webSocketBehavior
         /// <returns>基本資料</returns>
         private string ReadNIDText(string message)
         {
-            string szData = "";
-
-            szData = RDNIDLib.RDDll.GetNIDData();
+            string szData = RDNIDLib.RDDll.GetNIDData();
             if (RDNIDLib.RDDll.ErrorCode != 0)
             {
                 _myTimer.StopTimer();
@@ -383,8 +376,7 @@ namespace webSocketBehavior
         /// <returns>卡片影像</returns>
         private byte[] ReadNIDPhoto(string message)
         {
-            byte[] bytesPhoto = null;
-            bytesPhoto = RDNIDLib.RDDll.GetNIDPicture();
+            byte[] bytesPhoto = RDNIDLib.RDDll.GetNIDPicture();
             if (RDNIDLib.RDDll.ErrorCode != 0)
             {
                 _myTimer.StopTimer();
@@ -411,8 +403,7 @@ namespace webSocketBehavior
         /// <returns>地址+郵遞區號</returns>
         private string ReadSText(string message)
         {
-            string szData = "";
-            szData = RDNIDLib.RDDll.GetSTextZD();
+            string szData = RDNIDLib.RDDll.GetSTextZD();
             if (RDNIDLib.RDDll.ErrorCode != 0)
             {
                 _myTimer.StopTimer();
