@@ -46,8 +46,7 @@ namespace RDNIDLib
 
             System.Text.Encoding uni = System.Text.Encoding.Unicode;
             byte[] a = uni.GetBytes(s);
-            byte[] abcasciibytes = System.Text.Encoding.Convert(uni, enc, a);
-            return abcasciibytes;
+            return System.Text.Encoding.Convert(uni, enc, a);
         }
         public static int ErrorCode = 0;
 

@@ -15,10 +15,6 @@ namespace SoldeTo
     class Utility
     {
 
-        /// <summary>
-        /// Createconfig writes "/TDKWAgent" as literal text rather than using this constant, so the
-        /// two must change together.
-        /// </summary>
         public const string path = "/TDKWAgent";
         public const int port = 14820;
         public const string appfileName = "SolmeRia";
@@ -86,8 +82,8 @@ namespace SoldeTo
                             global.glport = int.Parse(aryUPort[1]);
                             string[] aryUPath = array[2].Split(':');
                             global.glpath = aryUPath[1];
-                            string[] aryUPort1 = array[3].Split(':');
-                            global.glAutoRunApp = int.Parse(aryUPort1[1]);
+                            string[] aryUAutoRun = array[3].Split(':');
+                            global.glAutoRunApp = int.Parse(aryUAutoRun[1]);
                         }
                         else
                         {
@@ -95,9 +91,9 @@ namespace SoldeTo
                             global.glport = int.Parse(strC_Port[1]);
                             string[] strC_Path = array[2].Split(':');
                             global.glpath = strC_Path[1];
-                            string[] strC_Port1 = array[3].Split(':');
-                            global.glAutoRunApp = int.Parse(strC_Port1[1]);
-                            Saveconfig(fileName, strC_Port[1], strC_Path[1], strC_Port1[1]);
+                            string[] strC_AutoRun = array[3].Split(':');
+                            global.glAutoRunApp = int.Parse(strC_AutoRun[1]);
+                            Saveconfig(fileName, strC_Port[1], strC_Path[1], strC_AutoRun[1]);
                         }
                     }
                 }
@@ -124,7 +120,7 @@ namespace SoldeTo
                     fs.Write(title, 0, title.Length);
                     byte[] ports = new UTF8Encoding(true).GetBytes("\r\nPort:" + port);
                     fs.Write(ports, 0, ports.Length);
-                    byte[] path = new UTF8Encoding(true).GetBytes("\r\nPath:/TDKWAgent");
+                    byte[] path = new UTF8Encoding(true).GetBytes("\r\nPath:" + Utility.path);
                     fs.Write(path, 0, path.Length);
                     byte[] autoRun= new UTF8Encoding(true).GetBytes("\r\nAutoRunApp:1");
                     fs.Write(autoRun, 0, autoRun.Length);

@@ -321,7 +321,7 @@ namespace SolleVex
             
         }
 
-        public void StoptWebsocket()
+        public void StopWebsocket()
         {
             if (_ws != null)
             {
@@ -1032,8 +1032,8 @@ namespace SolleVex
             {
                 // Checked on every tick. Removing SolmeRia.ini while the agent runs drops the
                 // autorun entry and exits within about 100 ms.
-                object newstartpath = Utility.registry.GetValue(Utility.GetProductname());
-                if (newstartpath != null)
+                object oldstartpath = Utility.registry.GetValue(Utility.GetProductname());
+                if (oldstartpath != null)
                 {
                     Utility.registry.DeleteValue(Utility.GetProductname());
                 }

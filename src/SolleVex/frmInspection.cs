@@ -57,7 +57,7 @@ namespace SolleVex
         {
             if (!@global.WebSocketPause)
             {
-                @global.formMain.StoptWebsocket();
+                @global.formMain.StopWebsocket();
                 @global.WebSocketPause = true;
                 btnPause.Text = "Resume";
             }
