@@ -172,11 +172,11 @@ namespace SolleVex
             this.Top = Screen.PrimaryScreen.WorkingArea.Height - this.Height - 4;
             this.Left = Screen.PrimaryScreen.WorkingArea.Width - this.Width - 4;
 
-            @global.formMain = this;
-            @global.AppName = Utility.GetProductname() + " " + Utility.GetProductVersion();
-            this.Text = @global.AppName;
-            this.lbProgramsname.Text = @global.AppName;
-            this.PRIROVEXAgenNotiIcon.Text = @global.AppName;
+            global.formMain = this;
+            global.AppName = Utility.GetProductname() + " " + Utility.GetProductVersion();
+            this.Text = global.AppName;
+            this.lbProgramsname.Text = global.AppName;
+            this.PRIROVEXAgenNotiIcon.Text = global.AppName;
 
             //偵測ZD DLL
             if (!File.Exists(Application.StartupPath + "\\RDNIDLibW.DLL"))
@@ -206,7 +206,7 @@ namespace SolleVex
                 lbZDLibinfo.Text = RDNIDLib.RDDll.getSoftwareInfoZD();
                 lbLicenseinfo.Text = RDNIDLib.RDDll.GetLicenseInfoRD();
 
-                // Both branches end in Readconfig, so the @global settings (port, path, autorun)
+                // Both branches end in Readconfig, so the global settings (port, path, autorun)
                 // are loaded before anything below reads them. A missing file is created first.
                 string configpath = Application.StartupPath + "\\SolmeRia.conf";
                 if (!File.Exists(configpath))
@@ -221,9 +221,9 @@ namespace SolleVex
 
 
                 //轉換圖標在這個主程式啟動時，先關閉。
-                @global.Autoread = false;
+                global.Autoread = false;
                 // This reads glport, so it must stay after the config has been read.
-                lbPort.Text = @global.glport.ToString();
+                lbPort.Text = global.glport.ToString();
 
                 //單機版-啟用開機啟動
                 // The Run value holds the quoted executable path. The quotes keep paths with
@@ -232,7 +232,7 @@ namespace SolleVex
                 string StartPath = "\"" + Application.ExecutablePath + "\"";
                 // 1 writes the value when it is absent or points to another path. 0 removes it.
                 // Any other value leaves the registry untouched.
-                if (@global.glAutoRunApp == 1)
+                if (global.glAutoRunApp == 1)
                 {
                     if (oldstartpath == null)
                     {
@@ -246,7 +246,7 @@ namespace SolleVex
                         }
                     }
                 }
-                else if (@global.glAutoRunApp == 0)
+                else if (global.glAutoRunApp == 0)
                 {
                     if (oldstartpath != null)
                     {
@@ -280,17 +280,17 @@ namespace SolleVex
                 _ws.Stop();
             }
             if (!CloseWindows)
-                waitForm.Show(@global.formSetting);
+                waitForm.Show(global.formSetting);
 
             try
             {
-                _ws = new WebSocketServer(@global.glport, false);
+                _ws = new WebSocketServer(global.glport, false);
                 // websocket-sharp calls this initializer for each new session. The fields
                 // therefore always point to the session that connected most recently.
-                _ws.AddWebSocketService<IDCardService>(@global.glpath, obj =>
+                _ws.AddWebSocketService<IDCardService>(global.glpath, obj =>
                 {
                     _serviceIDCard = obj;
-                    @global.gl_serviceIDCard = obj;
+                    global.gl_serviceIDCard = obj;
                     SocketBehavior.Utils.IDCardSer = obj;
                 });
                 _ws.Start();
@@ -427,7 +427,7 @@ namespace SolleVex
             reader_list = new SCardReaderList(ContextScope, ListGroup);
             reader_list.StartMonitor(ReaderListChanged);
 
-            @global.gl_reader_list = reader_list;
+            global.gl_reader_list = reader_list;
 
         }
 
@@ -497,7 +497,7 @@ namespace SolleVex
 
             if (!waitmessegebox)
             {
-                @global.AutoReadername = ReaderName;
+                global.AutoReadername = ReaderName;
 
                 Console.WriteLine(DateTime.Now.ToString(NowFormat));
                 Console.WriteLine("\tStatus changed for '" + ReaderName + "'");
@@ -561,13 +561,13 @@ namespace SolleVex
                         // switch the icon to Error.
                         if (ReaderName.ToLower().Contains("sam") == false)
                         {
-                            if (@global.WebpageOnline == true)
+                            if (global.WebpageOnline == true)
                             {
                                 //通知網頁
                                 _serviceIDCard.AgentStatus(-4);
                             }
                             PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Error_32x32);
-                            PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nError";
+                            PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nError";
                         }
                     }
                     else if ((ReaderState & SCARD.STATE_UNPOWERED) != 0)
@@ -577,7 +577,7 @@ namespace SolleVex
                     }
                     else
                     {
-                        @global.AutoReadername = ReaderName;
+                        global.AutoReadername = ReaderName;
                         s = "Present, powered";
                         image = StatusImagePresent;
 
@@ -585,7 +585,7 @@ namespace SolleVex
                         lbCardStatus.Text = "Card Status: Present";
                         pbCardStatus.BackColor = Color.LimeGreen;
 
-                        if (@global.WebpageOnline == true)
+                        if (global.WebpageOnline == true)
                         {
                             if (UNAVAILABLE == false)
                             {
@@ -593,12 +593,12 @@ namespace SolleVex
                                 
                             }        
                         }
-                        if (@global.formSetting != null)
-                            @global.formSetting.UpdateCardstatus(true);
+                        if (global.formSetting != null)
+                            global.formSetting.UpdateCardstatus(true);
 
                         if (UNAVAILABLE == false && IGNORE_UNAVAILABLE == false)
                         {
-                            if (@global.Autoread)
+                            if (global.Autoread)
                             {
                                 // Monitoring is paused so that no state callbacks pile up during
                                 // the blocking read. It restarts after ReaderActions.
@@ -609,19 +609,19 @@ namespace SolleVex
                                 if (stateCount2 == 0)
                                 {
                                     stateCount2 = 2;
-                                    if (@global.WebpageOnline == true)
+                                    if (global.WebpageOnline == true)
                                     {
                                         Application.DoEvents();
 
                                         //托盤上轉啟動、啟動timer
                                         PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Online_32x32);
-                                        PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nOnline";
+                                        PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nOnline";
                                         _myTimer.StartTimer();
                                     }
                                     else
                                     {
                                         PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Normal_32x32);
-                                        PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nStandby";
+                                        PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nStandby";
                                     }
                                 }
 
@@ -632,20 +632,20 @@ namespace SolleVex
                         }
                         else
                         {
-                            if (@global.Autoread)
+                            if (global.Autoread)
                             {
                                 if (stateCount3 == 0)
                                 {
                                     stateCount3 = 2;
-                                    if (@global.WebpageOnline == true)
+                                    if (global.WebpageOnline == true)
                                     {
                                         PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Online_32x32);
-                                        PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nOnline";
+                                        PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nOnline";
                                     }
                                     else
                                     {
                                         PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Normal_32x32);
-                                        PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nStandby";
+                                        PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nStandby";
                                     }
                                 }
                             }
@@ -681,23 +681,23 @@ namespace SolleVex
                     // next card.
                     stateCount = 0;
                     stateCount2 = 0;
-                    if (@global.WebpageOnline == true)
+                    if (global.WebpageOnline == true)
                     {
                         PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Online_32x32);
-                        PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nOnline";
+                        PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nOnline";
                     }
                     else
                     {
                         PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Normal_32x32);
-                        PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nStandby";
+                        PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nStandby";
                     }
 
-                    if (@global.formSetting != null)
-                        @global.formSetting.UpdateCardstatus(false);
+                    if (global.formSetting != null)
+                        global.formSetting.UpdateCardstatus(false);
 
-                    if (@global.Autoread)
+                    if (global.Autoread)
                     {
-                        if (@global.WebpageOnline == true)
+                        if (global.WebpageOnline == true)
                         {
                             _myTimer.StopTimer();
 
@@ -723,10 +723,10 @@ namespace SolleVex
                     if (status == "IGNORE,UNAVAILABLE")
                     {
                         //列表上無Reader
-                        @global.AutoReadername = "Reader not found";
-                        @global.formSetting.UpdateCardstatus(null);
+                        global.AutoReadername = "Reader not found";
+                        global.formSetting.UpdateCardstatus(null);
 
-                        if (@global.WebpageOnline == true)
+                        if (global.WebpageOnline == true)
                         {
                             _serviceIDCard.OnCardstatus("Reader not found", 0);
                         }
@@ -810,8 +810,8 @@ namespace SolleVex
         {
             // sendSuccess is cleared first, so it is true only if this call actually sent the read
             // request.
-            @global.sendSuccess = false;
-            Console.WriteLine("sendSuccess: " + @global.sendSuccess);
+            global.sendSuccess = false;
+            Console.WriteLine("sendSuccess: " + global.sendSuccess);
             
             // stateCount lets the card be read once per insertion. It is reset to 0 when the
             // reader reports EMPTY.
@@ -831,12 +831,12 @@ namespace SolleVex
                 // page is online.
                 if (status == 0)
                 {
-                    if (@global.WebpageOnline == true)
+                    if (global.WebpageOnline == true)
                     {
                         _serviceIDCard.Read("AutoReadDataE", _serviceIDCard.AutoReadOption, status);
-                        @global.sendSuccess = true;
+                        global.sendSuccess = true;
 
-                        Console.WriteLine("sendSuccess: " + @global.sendSuccess);
+                        Console.WriteLine("sendSuccess: " + global.sendSuccess);
                     }
                 }
                 else
@@ -845,7 +845,7 @@ namespace SolleVex
                     // online, progress is reported as -1 and an empty response carries the connect
                     // status code.
                     _myTimer.StopTimer();
-                    if (@global.WebpageOnline == true)
+                    if (global.WebpageOnline == true)
                     {
                         _serviceIDCard.OnCardLoadProgress(_serviceIDCard._Progress, -1);
                         _serviceIDCard.SendResponse_ReadCard("AutoReadDataE", "", "", null, "", status);
@@ -902,9 +902,9 @@ namespace SolleVex
             else
                 this.PRIROVEXServiceToolStripMenuItem.CheckState = CheckState.Unchecked;
 
-            lbPort.Text = @global.glport.ToString();
+            lbPort.Text = global.glport.ToString();
 
-            if (@global.WebpageOnline == true)
+            if (global.WebpageOnline == true)
             {
 
                 // if_WebpageDoing is an edge flag: true means offline was painted last. Labels and
@@ -916,7 +916,7 @@ namespace SolleVex
                     pbWebstatus.BackColor = Color.LimeGreen;
 
                     PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Online_32x32);
-                    PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nOnline";
+                    PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nOnline";
 
                     if_WebpageDoing = false;
                 }
@@ -931,7 +931,7 @@ namespace SolleVex
                     pbWebstatus.BackColor = Color.Black;
 
                     PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Normal_32x32);
-                    PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nStandby";
+                    PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nStandby";
 
                     if_WebpageDoing = true;
                 }
@@ -939,7 +939,7 @@ namespace SolleVex
 
             // This runs after the web status block, so while paused the Pause display is painted
             // last in the tick.
-            if (@global.WebSocketPause)
+            if (global.WebSocketPause)
             {
                 if (if_WebSocketPause == true)
                 {
@@ -948,7 +948,7 @@ namespace SolleVex
                     pbWebstatus.BackColor = Color.Orange;
 
                     PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Pause_32x32);
-                    PRIROVEXAgenNotiIcon.Text = @global.AppName + "\r\nPause";
+                    PRIROVEXAgenNotiIcon.Text = global.AppName + "\r\nPause";
 
                     if_WebSocketPause = false;
                 }
@@ -966,7 +966,7 @@ namespace SolleVex
                 }
             }
 
-            if (@global.Autoread)
+            if (global.Autoread)
             {
                 lbAutoReadStetus.Text = "AutoRead: True";
                 lbAutoReadStetus.ForeColor = Color.LimeGreen;
@@ -979,7 +979,7 @@ namespace SolleVex
                 pbAutoReadStetus.BackColor = Color.DimGray;
             }
 
-            if (@global.IDNumberOption) {
+            if (global.IDNumberOption) {
                 this.lbIDNumber.Text = "ID Number: True";
                 this.lbIDNumber.ForeColor = Color.LimeGreen;
                 this.pbIDNumber.BackColor = Color.LimeGreen;
@@ -990,7 +990,7 @@ namespace SolleVex
                 this.lbIDNumber.ForeColor = Color.DimGray;
                 this.pbIDNumber.BackColor = Color.DimGray;
             }
-            if (@global.TextOption)
+            if (global.TextOption)
             {
                 this.lbTextOption.Text = "Text: True";
                 this.lbTextOption.ForeColor = Color.LimeGreen;
@@ -1002,7 +1002,7 @@ namespace SolleVex
                 this.lbTextOption.ForeColor = Color.DimGray;
                 this.pbTextOption.BackColor = Color.DimGray;
             }
-            if (@global.PhotoOption)
+            if (global.PhotoOption)
             {
                 this.lbPhotoOption.Text = "Photo: True";
                 this.lbPhotoOption.ForeColor = Color.LimeGreen;
@@ -1014,7 +1014,7 @@ namespace SolleVex
                 this.lbPhotoOption.ForeColor = Color.DimGray;
                 this.pbPhotoOption.BackColor = Color.DimGray;
             }
-            if (@global.StextOption)
+            if (global.StextOption)
             {
                 this.lbStextOption.Text = "SText: True";
                 this.lbStextOption.ForeColor = Color.LimeGreen;
@@ -1041,10 +1041,10 @@ namespace SolleVex
             }
 
             // The label is written only when the name changes, not on every tick.
-            if (@global.AutoReadername != ReaderNameOld)
+            if (global.AutoReadername != ReaderNameOld)
             {
-                this.lbReaderName.Text = @global.AutoReadername;
-                ReaderNameOld = @global.AutoReadername;
+                this.lbReaderName.Text = global.AutoReadername;
+                ReaderNameOld = global.AutoReadername;
             }
         }
 

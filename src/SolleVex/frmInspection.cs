@@ -14,7 +14,7 @@ namespace SolleVex
         public FrmInspection()
         {
             InitializeComponent();
-            @global.formSetting = this;
+            global.formSetting = this;
         }
 
         /// <summary>
@@ -55,19 +55,19 @@ namespace SolleVex
 
         private void btnPause_Click(object sender, EventArgs e)
         {
-            if (!@global.WebSocketPause)
+            if (!global.WebSocketPause)
             {
-                @global.formMain.StopWebsocket();
-                @global.WebSocketPause = true;
+                global.formMain.StopWebsocket();
+                global.WebSocketPause = true;
                 btnPause.Text = "Resume";
             }
             else
             {
-                @global.WebSocketPause = false;
+                global.WebSocketPause = false;
                 btnPause.Text = "Pause";
                 // Runs on a pool thread, as in the FrmAbout constructor, because StartWebsocket
                 // sleeps for seconds.
-                new Task(() => @global.formMain.StartWebsocket(false)).Start();
+                new Task(() => global.formMain.StartWebsocket(false)).Start();
             }
         }
     }

@@ -20,23 +20,23 @@ namespace SolleVex.Tests
         {
             Utility.Createconfig(file);
             Utility.Readconfig(file);
-            Assert.Equal(14820, @global.glport);
-            Assert.Equal("/TDKWAgent", @global.glpath);
-            Assert.Equal(1, @global.glAutoRunApp);
+            Assert.Equal(14820, global.glport);
+            Assert.Equal("/TDKWAgent", global.glpath);
+            Assert.Equal(1, global.glAutoRunApp);
 
             string product = Utility.GetProductname();
             File.WriteAllText(file, product + ":0.0.9\r\nPort:15002\r\nPath:/Second\r\nAutoRunApp:0");
             Utility.Readconfig(file);
-            Assert.Equal(15002, @global.glport);
-            Assert.Equal("/Second", @global.glpath);
-            Assert.Equal(0, @global.glAutoRunApp);
+            Assert.Equal(15002, global.glport);
+            Assert.Equal("/Second", global.glpath);
+            Assert.Equal(0, global.glAutoRunApp);
             Assert.Equal(product + ":0.1.0\r\nPort:15002\r\nPath:/Second\r\nAutoRunApp:0", File.ReadAllText(file));
 
             File.WriteAllText(file, "Other:0.1.0\r\nPort:15003\r\nPath:/Third\r\nAutoRunApp:1");
             Utility.Readconfig(file);
-            Assert.Equal(15002, @global.glport);
-            Assert.Equal("/Second", @global.glpath);
-            Assert.Equal(0, @global.glAutoRunApp);
+            Assert.Equal(15002, global.glport);
+            Assert.Equal("/Second", global.glpath);
+            Assert.Equal(0, global.glAutoRunApp);
         }
 
         [Fact]
