@@ -482,8 +482,8 @@ namespace SolleVex
         }
 
         private int stateCount;
-        private int stateCount2;
-        private int stateCount3;
+        private int iconStateCount;
+        private int unavailableIconStateCount;
         bool UNAVAILABLE = false;
         bool IGNORE_UNAVAILABLE = false;
         /// <summary>
@@ -604,11 +604,11 @@ namespace SolleVex
                                 // the blocking read. It restarts after ReaderActions.
                                 reader_list.StopMonitor();
 
-                                // stateCount2 lets the tray icon and timer start only once per
+                                // iconStateCount lets the tray icon and timer start only once per
                                 // insertion. The EMPTY branch resets it to 0.
-                                if (stateCount2 == 0)
+                                if (iconStateCount == 0)
                                 {
-                                    stateCount2 = 2;
+                                    iconStateCount = 2;
                                     if (global.WebpageOnline == true)
                                     {
                                         Application.DoEvents();
@@ -634,9 +634,9 @@ namespace SolleVex
                         {
                             if (global.Autoread)
                             {
-                                if (stateCount3 == 0)
+                                if (unavailableIconStateCount == 0)
                                 {
-                                    stateCount3 = 2;
+                                    unavailableIconStateCount = 2;
                                     if (global.WebpageOnline == true)
                                     {
                                         PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Online_32x32);
@@ -680,7 +680,7 @@ namespace SolleVex
                     // Resetting both counters re-arms the icon update and ReaderActions for the
                     // next card.
                     stateCount = 0;
-                    stateCount2 = 0;
+                    iconStateCount = 0;
                     if (global.WebpageOnline == true)
                     {
                         PRIROVEXAgenNotiIcon.Icon = Icon.FromHandle(Utility.Online_32x32);
